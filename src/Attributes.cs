@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Specialized;
+using System.Text;
+
+namespace Sage.CodeBuilder
+{
+	public class Attributes
+	{
+		StringCollection m_attributeDeclaration = new System.Collections.Specialized.StringCollection();
+
+		public Attributes()
+		{
+		}
+
+		public bool HasAttributes
+		{
+			get { return m_attributeDeclaration.Count > 0; }
+		}
+
+		public void Add( string attributeDeclaration)
+		{
+			m_attributeDeclaration.Add(attributeDeclaration);
+		}
+
+		public StringCollection Text
+		{
+			get
+			{
+				// Each attribute adds two entries, the bracketed text then a newline, so n
+				// attributes give 2n entries.
+				StringCollection comment = new StringCollection();
+				for( int i = 0; i < m_attributeDeclaration.Count; i++)
+				{
+					StringBuilder attributeLine = new StringBuilder();
+
+					// Brackets are added only where missing, so "Serializable" and
+					// "[Serializable]" both give "[Serializable]".
+					if( !m_attributeDeclaration[i].StartsWith("["))
+						attributeLine.Append("[");
+
+					attributeLine.Append( m_attributeDeclaration[i]);
+
+					if( ! m_attributeDeclaration[i].EndsWith("]") )
+						attributeLine.Append("]");
+
+					comment.Add( attributeLine.ToString() );
+					comment.Add( Environment.NewLine);
+				}
+
+				return comment;
+
+			}
+		}
+
+		public override string ToString()
+		{
+			// StringCollection does not override ToString, so this returns the type name rather
+			// than the attribute text.
+			return this.Text.ToString();
+		}
+
+	}
+
+}
