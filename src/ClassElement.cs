@@ -403,6 +403,10 @@ namespace Sage.CodeBuilder
 
 		private void addElementToDocument(BaseSourceCodeElement element)
 		{
+			// Built first, so a comment that the build adds (a nested class's default) is written
+			// on the first build too.
+			System.Collections.Specialized.StringCollection code = element.GetElementText();
+
 			if (!String.IsNullOrEmpty(element.Region))
 			{
 				this.AddSourceLine("#region " + element.Region, true);
@@ -418,8 +422,6 @@ namespace Sage.CodeBuilder
 			{
 				this.AddSourceBlock(element.Attributes.Text);
 			}
-
-			System.Collections.Specialized.StringCollection code = element.GetElementText();
 
 			for (int i = 0; i < code.Count; i++)
 			{
