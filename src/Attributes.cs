@@ -54,9 +54,13 @@ namespace Sage.CodeBuilder
 
 		public override string ToString()
 		{
-			// StringCollection does not override ToString, so this returns the type name rather
-			// than the attribute text.
-			return this.Text.ToString();
+			StringBuilder text = new StringBuilder();
+			foreach( string line in this.Text)
+			{
+				text.Append( line);
+			}
+
+			return text.ToString();
 		}
 
 	}

@@ -71,6 +71,7 @@ namespace Sage.CodeBuilder.Tests
 			attributes.Add("Serializable");
 			attributes.Add("[Obsolete]");
 			Assert.Equal("[Serializable]\n[Obsolete]\n", String.Concat(attributes.Text.Cast<string>()));
+			Assert.Equal("[Serializable]\n[Obsolete]\n", attributes.ToString());
 		}
 	}
 }
