@@ -29,12 +29,12 @@ namespace Sage.CodeBuilder
         }
 
 		internal ClassElement(NamespaceUnit namespaceUnit, AccessModifier accessModifier, string className, ClassElement parentNestedClass)
-			: this(namespaceUnit, accessModifier, className, (StringCollection)null, parentNestedClass)
+			: this(namespaceUnit, accessModifier, className, null, parentNestedClass)
         {
         }
 
 		internal ClassElement(NamespaceUnit namespaceUnit, AccessModifier accessModifier, string className, StringCollection baseParameterList)
-			: this(namespaceUnit, accessModifier, className, baseParameterList, (ClassElement)null)
+			: this(namespaceUnit, accessModifier, className, baseParameterList, null)
 		{
 		}
 
@@ -74,9 +74,9 @@ namespace Sage.CodeBuilder
 			// need to iterate through all of these nested classes and also set the TypeReference because the
 			// m_parentNestedClass may not be set at the time they were created but the request to create a TypeReference
 			// may result in non-fully defined type name.
-			foreach (ClassElement innerNestedClasses in this.NestedClasses)
+			foreach (ClassElement innerNestedClass in this.NestedClasses)
 			{
-				innerNestedClasses.SetParentNestedClass(this);
+				innerNestedClass.SetParentNestedClass(this);
 			}
 		}
 
@@ -261,15 +261,13 @@ namespace Sage.CodeBuilder
 			}
 
 			// Properties
-			foreach (BaseSourceCodeElement element in this.Properties)
+			foreach (PropertyElement element in this.Properties)
 			{
 				if (!element.Comment.HasComment && element.Access == AccessModifier.Public)
 				{
-					PropertyElement property = (PropertyElement)element;
-
 					// Only a get-only property gets the getter comment; Set and Get | Set both get
 					// the setter comment.
-					if (property.PropertyAccessor == PropertyAccessorType.Get)
+					if (element.PropertyAccessor == PropertyAccessorType.Get)
 					{
 						element.Comment.AddSummaryLine(Strings.DefaultGetterComment);
 					}
@@ -289,9 +287,9 @@ namespace Sage.CodeBuilder
 				{
 					element.Comment.AddSummaryLine(Strings.DefaultDescription);
 
-					for (int i = 0; i < ((MethodElement)element).Parameters.Count; i++)
+					for (int i = 0; i < element.Parameters.Count; i++)
 					{
-						string name = ((MethodElement)element).Parameters.GetParamName(i);
+						string name = element.Parameters.GetParamName(i);
 						element.Comment.AddCommentParameter(name, Strings.DefaultDescription);
 					}
 
