@@ -23,8 +23,7 @@ namespace Sage.CodeBuilder
 		{
 			// The event type is the delegate's simple name, so the delegate must be visible from
 			// the class that declares the event.
-			string result = String.Format("{0} event {1} {2};", this.Access.ToString().ToLower(), this.Delegate.Name, this.Name);
-			this.AddSourceLine(result, false);
+			this.AddSourceLine(String.Format("{0} event {1} {2};", this.Access.ToString().ToLower(), this.Delegate.Name, this.Name), false);
 		}
 	}
 }
