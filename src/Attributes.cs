@@ -28,7 +28,7 @@ namespace Sage.CodeBuilder
 			{
 				// Each attribute adds two entries, the bracketed text then a newline, so n
 				// attributes give 2n entries.
-				StringCollection comment = new StringCollection();
+				StringCollection attributeLines = new StringCollection();
 				for( int i = 0; i < m_attributeDeclaration.Count; i++)
 				{
 					StringBuilder attributeLine = new StringBuilder();
@@ -43,11 +43,11 @@ namespace Sage.CodeBuilder
 					if( ! m_attributeDeclaration[i].EndsWith("]") )
 						attributeLine.Append("]");
 
-					comment.Add( attributeLine.ToString() );
-					comment.Add( Environment.NewLine);
+					attributeLines.Add( attributeLine.ToString() );
+					attributeLines.Add( Environment.NewLine);
 				}
 
-				return comment;
+				return attributeLines;
 
 			}
 		}
